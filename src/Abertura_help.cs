@@ -1,0 +1,42 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Abertura_help : MonoBehaviour
+{
+    public int exibe_detalhes;
+
+    public Abertura_help()
+    {
+    }
+
+    /// <summary>
+    /// Runs every GUI event; the help icon and the close icon are loaded by path on each call.
+    /// </summary>
+    public virtual void OnGUI()
+    {
+        Texture2D texture = null;
+        texture = (Texture2D) Resources.Load("imagens/icons/help", typeof(Texture2D));
+
+        // State 0 shows only the help icon in the bottom-right corner; a click switches to state
+        // 1.
+        if ((exibe_detalhes == 0) && GUI.Button(new Rect((float) (Screen.width - 0x34), (float) (Screen.height - 0x34), (float) 0x32, (float) 50f), texture))
+        {
+            exibe_detalhes = 1;
+        }
+
+        // State 1 shows the hint box with its own close button; any other value draws nothing.
+        if (exibe_detalhes == 1)
+        {
+            GUI.Box(new Rect((float) (Screen.width - 0xcd), (float) (Screen.height - 0x69), (float) 200f, (float) 100f), new GUIContent(" \n CLIQUE SOBRE\n O PR\x00c9DIO QUE \nDESEJA VISITAR", string.Empty));
+            Texture2D tex = null;
+            tex = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
+
+            if (GUI.Button(new Rect((float) (Screen.width - 0x28), (float) (Screen.height - 0x66), (float) 0x20, (float) 0x20), tex))
+            {
+                exibe_detalhes = 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Menu_jogo : MonoBehaviour
+{
+    public int exibe_detalhes;
+    public bool carregando;
+    public int menu_legenda;
+    public static int aux_ace;
+    public static int logo;
+
+    public Menu_jogo()
+    {
+    }
+
+    /// <summary>
+    /// Same loader as Menu_inicial: it sets the loading flag and then polls the load each frame.
+    /// </summary>
+    public virtual IEnumerator carregar(object sena_name)
+    {
+        carregando = true;
+        object obj2 = UnityRuntimeServices.Invoke(typeof(Application), "LoadLevelAsync", new object[] { sena_name }, typeof(MonoBehaviour));
+        if (!(obj2 is AsyncOperation))
+        {
+            obj2 = RuntimeServices.Coerce(obj2, typeof(AsyncOperation));
+        }
+        AsyncOperation car_sena = (AsyncOperation) obj2;
+
+        while (!car_sena.isDone)
+        {
+            print(RuntimeServices.op_Addition("%: ", car_sena.progress));
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// exibe_detalhes 0 shows the corner buttons and the legend, and 1 shows the pause menu. The
+    /// loading state overrides both.
+    /// </summary>
+    public virtual void OnGUI()
+    {
+        if (carregando)
+        {
+            logo = Loading.logo();
+        }
+        else if (exibe_detalhes == 0)
+        {
+            Texture2D texture = null;
+            texture = (Texture2D) Resources.Load("imagens/tour_virtual_logo", typeof(Texture2D));
+            Texture2D texture2 = null;
+            Texture2D texture3 = null;
+            Texture2D texture4 = null;
+            texture2 = (Texture2D) Resources.Load("imagens/bt_acessibilidade", typeof(Texture2D));
+            texture3 = (Texture2D) Resources.Load("imagens/bt_acessibilidade1", typeof(Texture2D));
+            texture4 = (Texture2D) Resources.Load("imagens/bt_legenda1", typeof(Texture2D));
+
+            // The toggle shows texture3 while accessibility is off and texture2 while it is on.
+            // "pc" uses larger 70x60 buttons placed 72 px from the bottom, while other platforms
+            // use 60x40 buttons placed 52 px from the bottom.
+            if (Config.acessibilidade == 0)
+            {
+                if (Config.plataforma == "pc")
+                {
+                    if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture3))
+                    {
+                        Config.acessibilidade = 1;
+                        // mostrar_pontos is called after the flag changes, so it sees the new
+                        // value of Config.acessibilidade.
+                        aux_ace = acessibilidade.mostrar_pontos();
+                    }
+                }
+                else if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture3))
+                {
+                    Config.acessibilidade = 1;
+                    aux_ace = acessibilidade.mostrar_pontos();
+                }
+            }
+            else if (Config.plataforma == "pc")
+            {
+                if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture2))
+                {
+                    Config.acessibilidade = 0;
+                    aux_ace = acessibilidade.mostrar_pontos();
+                }
+
+                // The legend button is offered only while accessibility is on and the legend is
+                // closed.
+                if ((menu_legenda == 0) && (Config.acessibilidade == 1))
+                {
+                    if (GUI.Button(new Rect((float) (Screen.width - 0xe4), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture4))
+                    {
+                        menu_legenda = 1;
+                    }
+                }
+            }
+            else
+            {
+                if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture2))
+                {
+                    Config.acessibilidade = 0;
+                    aux_ace = acessibilidade.mostrar_pontos();
+                }
+
+                if ((menu_legenda == 0) && (Config.acessibilidade == 1) && GUI.Button(new Rect((float) (Screen.width - 0xbc), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture4))
+                {
+                    menu_legenda = 1;
+                }
+            }
+
+            // The logo opens the pause menu and also closes the legend, so the legend never shows
+            // under it.
+            if (Config.plataforma == "pc")
+            {
+                if (GUI.Button(new Rect((float) (Screen.width - 0x48), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture))
+                {
+                    exibe_detalhes = 1;
+                    menu_legenda = 0;
+                }
+            }
+            else if (GUI.Button(new Rect((float) (Screen.width - 0x3e), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture))
+            {
+                exibe_detalhes = 1;
+                menu_legenda = 0;
+            }
+
+            // The legend also needs accessibility on. Turning accessibility off hides the legend
+            // without resetting menu_legenda.
+            if ((menu_legenda == 1) && (Config.acessibilidade == 1))
+            {
+                GUI.Box(new Rect((float) ((Screen.width / 2) - 0xaf), (float) ((Screen.height / 2) - 150), (float) 350f, (float) 205f), new GUIContent(" \n ACESSIBILIDADE - LEGENDA \n", string.Empty));
+                Texture2D tex = null;
+                tex = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
+
+                if (GUI.Button(new Rect((float) ((Screen.width / 2) + 130), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), tex))
+                {
+                    menu_legenda = 0;
+                }
+
+                // texture9 is never loaded or drawn.
+                Texture2D texture8 = null;
+                Texture2D texture9 = null;
+                Texture2D texture10 = null;
+                Texture2D texture11 = null;
+                Texture2D texture12 = null;
+                texture8 = (Texture2D) Resources.Load("imagens/legenda/azul", typeof(Texture2D));
+                texture10 = (Texture2D) Resources.Load("imagens/legenda/vermelho", typeof(Texture2D));
+                texture11 = (Texture2D) Resources.Load("imagens/legenda/verde", typeof(Texture2D));
+                texture12 = (Texture2D) Resources.Load("imagens/legenda/laranja", typeof(Texture2D));
+                // Each row is a colour swatch plus a label 35 px apart, with rows at -100, -65,
+                // -30 and +5 from the screen centre.
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 100), (float) 0x20, (float) 0x20), texture12);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 100), (float) 300f, (float) 0x20), "\n ELEVADORES \n");
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 0x41), (float) 0x20, (float) 0x20), texture11);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 0x41), (float) 300f, (float) 0x20), "\n ESTACIONAMENTO PARA DEFICIENTES \n");
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 30), (float) 0x20, (float) 0x20), texture8);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 30), (float) 300f, (float) 0x20), "\n RAMPAS \n");
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) + 5), (float) 0x20, (float) 0x20), texture10);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) + 5), (float) 300f, (float) 0x20), "\n TELEFONES P\x00daBLICOS \n");
+            }
+        }
+        else if (exibe_detalhes == 1)
+        {
+            GUI.Box(new Rect((float) ((Screen.width / 2) - 150), (float) ((Screen.height / 2) - 150), (float) 300f, (float) 180f), new GUIContent(" \n TOUR-VIRTUAL SELDATEC \n", string.Empty));
+            Texture2D tex = null;
+            tex = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
+
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) + 110), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), tex))
+            {
+                exibe_detalhes = 0;
+            }
+
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 100), (float) 280f, (float) 30f), "\n MENU/MAPA \n"))
+            {
+                StartCoroutine_Auto(carregar("Menu"));
+            }
+
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 60), (float) 280f, (float) 30f), "\n CANCELAR \n"))
+            {
+                exibe_detalhes = 0;
+            }
+
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 20), (float) 280f, (float) 30f), "\n SAIR \n"))
+            {
+                // "SAIR" loads the opening scene instead of quitting.
+                StartCoroutine_Auto(carregar("Abertura"));
+            }
+        }
+    }
+}
