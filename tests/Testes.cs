@@ -43,6 +43,9 @@ public class Testes
 
     static bool[] Pontos() => Engine.Objects.Where(o => o.tag == "acessibilidade").Select(Engine.IsActive).ToArray();
 
+    /// <summary>The last frame drew one of the loading pictures over the screen.</summary>
+    static void MostrouCarregando() => Assert.Contains(Engine.Drawn, c => c.Kind == "DrawTexture" && c.Texture.StartsWith("carregando"));
+
     static Vector3 Jogador() => GameObject.FindWithTag("Player").transform.position;
 
     [Fact]
@@ -55,7 +58,7 @@ public class Testes
         Assert.True(Desenhou("MENU/MAPA") && !Desenhou("close"));
 
         Clicar(Util.pos_button(280, 1, 4));
-        Assert.Contains(Engine.Drawn, c => c.Kind == "DrawTexture" && c.Texture.StartsWith("carregando"));
+        MostrouCarregando();
         Assert.Equal("Menu", Engine.Scene);
 
         Abrir("Abertura");
@@ -95,7 +98,7 @@ public class Testes
 
         Programa.Executar("clique campo");
         Assert.Equal("campo", PlayerPrefs.GetString("local"));
-        Assert.Contains(Engine.Drawn, c => c.Kind == "DrawTexture" && c.Texture.StartsWith("carregando"));
+        MostrouCarregando();
         Assert.Equal(Cenas.Campus, Engine.Scene);
     }
 
@@ -185,7 +188,7 @@ public class Testes
         Programa.Executar("anda 0 0 0");
         Ir("pular_sena");
         Clicar("SIM");
-        Assert.Contains(Engine.Drawn, c => c.Kind == "DrawTexture" && c.Texture.StartsWith("carregando"));
+        MostrouCarregando();
         Assert.Equal("predio_16", PlayerPrefs.GetString("local"));
         Assert.Contains("Scene loaded: " + Cenas.Campus, saida.ToString());
     }
