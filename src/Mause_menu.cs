@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -151,6 +150,6 @@ public class Mause_menu : MonoBehaviour
                 predio = 5;
                 break;
         }
-        Debug.Log(RuntimeServices.op_Addition(string.Empty, predio));
+        Debug.Log(string.Empty + predio);
     }
 }

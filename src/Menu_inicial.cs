@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Menu_inicial : MonoBehaviour
@@ -17,23 +15,17 @@ public class Menu_inicial : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets carregando first so OnGUI draws the loading picture on the next frame. The load call
-    /// goes through late-bound invoke and is coerced to AsyncOperation.
+    /// Sets carregando first so OnGUI draws the loading picture on the next frame.
     /// </summary>
-    public virtual IEnumerator carregar(object sena_name)
+    public virtual IEnumerator carregar(string sena_name)
     {
         carregando = true;
-        object obj2 = UnityRuntimeServices.Invoke(typeof(Application), "LoadLevelAsync", new object[] { sena_name }, typeof(MonoBehaviour));
-        if (!(obj2 is AsyncOperation))
-        {
-            obj2 = RuntimeServices.Coerce(obj2, typeof(AsyncOperation));
-        }
-        AsyncOperation car_sena = (AsyncOperation) obj2;
+        AsyncOperation car_sena = Application.LoadLevelAsync(sena_name);
 
         // Logs progress once per frame until the scene load is done.
         while (!car_sena.isDone)
         {
-            print(RuntimeServices.op_Addition("%: ", car_sena.progress));
+            print("%: " + car_sena.progress);
             yield return null;
         }
     }
@@ -103,7 +95,7 @@ public class Menu_inicial : MonoBehaviour
 
         // Draws a close icon while the controls screen is open. Its click result is ignored; only
         // OK closes that screen.
-        if (RuntimeServices.EqualityOperator(exibe_comandos, 1))
+        if (exibe_comandos)
         {
             Texture2D texture = null;
             texture = (Texture2D) Resources.Load("imagens/close", typeof(Texture2D));

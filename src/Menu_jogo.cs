@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Menu_jogo : MonoBehaviour
@@ -20,19 +18,14 @@ public class Menu_jogo : MonoBehaviour
     /// <summary>
     /// Same loader as Menu_inicial: it sets the loading flag and then polls the load each frame.
     /// </summary>
-    public virtual IEnumerator carregar(object sena_name)
+    public virtual IEnumerator carregar(string sena_name)
     {
         carregando = true;
-        object obj2 = UnityRuntimeServices.Invoke(typeof(Application), "LoadLevelAsync", new object[] { sena_name }, typeof(MonoBehaviour));
-        if (!(obj2 is AsyncOperation))
-        {
-            obj2 = RuntimeServices.Coerce(obj2, typeof(AsyncOperation));
-        }
-        AsyncOperation car_sena = (AsyncOperation) obj2;
+        AsyncOperation car_sena = Application.LoadLevelAsync(sena_name);
 
         while (!car_sena.isDone)
         {
-            print(RuntimeServices.op_Addition("%: ", car_sena.progress));
+            print("%: " + car_sena.progress);
             yield return null;
         }
     }

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Posiciona_player : MonoBehaviour
@@ -25,9 +23,9 @@ public class Posiciona_player : MonoBehaviour
     {
         // A length of 1 or less counts as empty, so the empty string stored after placement is
         // ignored.
-        if (!definiu_local && (Extensions.get_length(local) > 1))
+        if (!definiu_local && (local.Length > 1))
         {
-            Debug.Log(RuntimeServices.op_Addition("LOCAL:", local));
+            Debug.Log("LOCAL:" + local);
 
             if (local == "predio_16")
             {

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Util : MonoBehaviour
@@ -21,7 +19,7 @@ public class Util : MonoBehaviour
     /// </summary>
     public static int gui_center_box(string titulo, int lar, int registros)
     {
-        GUI.Box(new Rect((float) ((Screen.width / 2) - (lar / 2)), (float) ((Screen.height / 2) - ((registros * (altura_botao / 2)) + (altura_titulo / 3))), (float) lar, (float) (((registros * altura_botao) + altura_titulo) + borda_inf)), new GUIContent(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" \n ", titulo), " \n"), string.Empty));
+        GUI.Box(new Rect((float) ((Screen.width / 2) - (lar / 2)), (float) ((Screen.height / 2) - ((registros * (altura_botao / 2)) + (altura_titulo / 3))), (float) lar, (float) (((registros * altura_botao) + altura_titulo) + borda_inf)), new GUIContent(" \n " + titulo + " \n", string.Empty));
 
         return 1;
     }
