@@ -15,12 +15,11 @@ public class Abertura_help : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        Texture2D texture = null;
-        texture = (Texture2D) Resources.Load("imagens/icons/help", typeof(Texture2D));
+        Texture2D ajuda = (Texture2D) Resources.Load("imagens/icons/help", typeof(Texture2D));
 
         // State 0 shows only the help icon in the bottom-right corner; a click switches to state
         // 1.
-        if ((exibe_detalhes == 0) && GUI.Button(new Rect((float) (Screen.width - 0x34), (float) (Screen.height - 0x34), (float) 0x32, (float) 50f), texture))
+        if ((exibe_detalhes == 0) && GUI.Button(new Rect((float) (Screen.width - 0x34), (float) (Screen.height - 0x34), (float) 0x32, (float) 50f), ajuda))
         {
             exibe_detalhes = 1;
         }
@@ -29,10 +28,9 @@ public class Abertura_help : MonoBehaviour
         if (exibe_detalhes == 1)
         {
             GUI.Box(new Rect((float) (Screen.width - 0xcd), (float) (Screen.height - 0x69), (float) 200f, (float) 100f), new GUIContent(" \n CLIQUE SOBRE\n O PR\x00c9DIO QUE \nDESEJA VISITAR", string.Empty));
-            Texture2D tex = null;
-            tex = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
+            Texture2D fechar = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
 
-            if (GUI.Button(new Rect((float) (Screen.width - 0x28), (float) (Screen.height - 0x66), (float) 0x20, (float) 0x20), tex))
+            if (GUI.Button(new Rect((float) (Screen.width - 0x28), (float) (Screen.height - 0x66), (float) 0x20, (float) 0x20), fechar))
             {
                 exibe_detalhes = 0;
             }

@@ -19,9 +19,7 @@ public class Mause_menu : MonoBehaviour
     /// </summary>
     public virtual IEnumerator carrega(string sena)
     {
-        AsyncOperation ins = Application.LoadLevelAsync(sena);
-
-        yield return ins;
+        yield return Application.LoadLevelAsync(sena);
     }
 
     public virtual void OnGUI()
@@ -39,10 +37,9 @@ public class Mause_menu : MonoBehaviour
             // the mouse. Screen y is flipped because mouse y counts from the bottom.
             if (predio != 0)
             {
-                Texture2D texture = null;
-                texture = (Texture2D) Resources.Load("imagens/icons/hand-pointer-icon", typeof(Texture2D));
+                Texture2D mao = (Texture2D) Resources.Load("imagens/icons/hand-pointer-icon", typeof(Texture2D));
                 GUI.depth = 0;
-                GUI.Label(new Rect(Input.mousePosition.x - 12f, (float) ((Screen.height - Input.mousePosition.y) - 10f), (float) 0x20, (float) 0x23), texture);
+                GUI.Label(new Rect(Input.mousePosition.x - 12f, (float) ((Screen.height - Input.mousePosition.y) - 10f), (float) 0x20, (float) 0x23), mao);
                 Screen.showCursor = false;
             }
 
@@ -78,8 +75,6 @@ public class Mause_menu : MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-        string name = null;
-        name = base.name;
         // Set before the switch, so a name that matches no case still switches the GUI to the
         // loading picture without loading any scene.
         carregando = true;
@@ -127,7 +122,7 @@ public class Mause_menu : MonoBehaviour
     /// </summary>
     public virtual void OnMouseOver()
     {
-        aux = base.name;
+        aux = name;
         switch (aux)
         {
             case "predio_16":

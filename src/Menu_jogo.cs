@@ -42,23 +42,20 @@ public class Menu_jogo : MonoBehaviour
         }
         else if (exibe_detalhes == 0)
         {
-            Texture2D texture = null;
-            texture = (Texture2D) Resources.Load("imagens/tour_virtual_logo", typeof(Texture2D));
-            Texture2D texture2 = null;
-            Texture2D texture3 = null;
-            Texture2D texture4 = null;
-            texture2 = (Texture2D) Resources.Load("imagens/bt_acessibilidade", typeof(Texture2D));
-            texture3 = (Texture2D) Resources.Load("imagens/bt_acessibilidade1", typeof(Texture2D));
-            texture4 = (Texture2D) Resources.Load("imagens/bt_legenda1", typeof(Texture2D));
+            Texture2D tour_virtual_logo = (Texture2D) Resources.Load("imagens/tour_virtual_logo", typeof(Texture2D));
+            Texture2D acessibilidade_ligada = (Texture2D) Resources.Load("imagens/bt_acessibilidade", typeof(Texture2D));
+            Texture2D acessibilidade_desligada = (Texture2D) Resources.Load("imagens/bt_acessibilidade1", typeof(Texture2D));
+            Texture2D bt_legenda = (Texture2D) Resources.Load("imagens/bt_legenda1", typeof(Texture2D));
 
-            // The toggle shows texture3 while accessibility is off and texture2 while it is on.
+            // The toggle shows acessibilidade_desligada while accessibility is off and
+            // acessibilidade_ligada while it is on.
             // "pc" uses larger 70x60 buttons placed 72 px from the bottom, while other platforms
             // use 60x40 buttons placed 52 px from the bottom.
             if (Config.acessibilidade == 0)
             {
                 if (Config.plataforma == "pc")
                 {
-                    if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture3))
+                    if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), acessibilidade_desligada))
                     {
                         Config.acessibilidade = 1;
                         // mostrar_pontos is called after the flag changes, so it sees the new
@@ -66,7 +63,7 @@ public class Menu_jogo : MonoBehaviour
                         aux_ace = acessibilidade.mostrar_pontos();
                     }
                 }
-                else if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture3))
+                else if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), acessibilidade_desligada))
                 {
                     Config.acessibilidade = 1;
                     aux_ace = acessibilidade.mostrar_pontos();
@@ -74,7 +71,7 @@ public class Menu_jogo : MonoBehaviour
             }
             else if (Config.plataforma == "pc")
             {
-                if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture2))
+                if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), acessibilidade_ligada))
                 {
                     Config.acessibilidade = 0;
                     aux_ace = acessibilidade.mostrar_pontos();
@@ -84,7 +81,7 @@ public class Menu_jogo : MonoBehaviour
                 // closed.
                 if ((menu_legenda == 0) && (Config.acessibilidade == 1))
                 {
-                    if (GUI.Button(new Rect((float) (Screen.width - 0xe4), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture4))
+                    if (GUI.Button(new Rect((float) (Screen.width - 0xe4), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), bt_legenda))
                     {
                         menu_legenda = 1;
                     }
@@ -92,13 +89,13 @@ public class Menu_jogo : MonoBehaviour
             }
             else
             {
-                if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture2))
+                if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), acessibilidade_ligada))
                 {
                     Config.acessibilidade = 0;
                     aux_ace = acessibilidade.mostrar_pontos();
                 }
 
-                if ((menu_legenda == 0) && (Config.acessibilidade == 1) && GUI.Button(new Rect((float) (Screen.width - 0xbc), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture4))
+                if ((menu_legenda == 0) && (Config.acessibilidade == 1) && GUI.Button(new Rect((float) (Screen.width - 0xbc), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), bt_legenda))
                 {
                     menu_legenda = 1;
                 }
@@ -108,13 +105,13 @@ public class Menu_jogo : MonoBehaviour
             // under it.
             if (Config.plataforma == "pc")
             {
-                if (GUI.Button(new Rect((float) (Screen.width - 0x48), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), texture))
+                if (GUI.Button(new Rect((float) (Screen.width - 0x48), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), tour_virtual_logo))
                 {
                     exibe_detalhes = 1;
                     menu_legenda = 0;
                 }
             }
-            else if (GUI.Button(new Rect((float) (Screen.width - 0x3e), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), texture))
+            else if (GUI.Button(new Rect((float) (Screen.width - 0x3e), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), tour_virtual_logo))
             {
                 exibe_detalhes = 1;
                 menu_legenda = 0;
@@ -125,43 +122,35 @@ public class Menu_jogo : MonoBehaviour
             if ((menu_legenda == 1) && (Config.acessibilidade == 1))
             {
                 GUI.Box(new Rect((float) ((Screen.width / 2) - 0xaf), (float) ((Screen.height / 2) - 150), (float) 350f, (float) 205f), new GUIContent(" \n ACESSIBILIDADE - LEGENDA \n", string.Empty));
-                Texture2D tex = null;
-                tex = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
+                Texture2D fechar = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
 
-                if (GUI.Button(new Rect((float) ((Screen.width / 2) + 130), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), tex))
+                if (GUI.Button(new Rect((float) ((Screen.width / 2) + 130), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), fechar))
                 {
                     menu_legenda = 0;
                 }
 
-                // texture9 is never loaded or drawn.
-                Texture2D texture8 = null;
-                Texture2D texture9 = null;
-                Texture2D texture10 = null;
-                Texture2D texture11 = null;
-                Texture2D texture12 = null;
-                texture8 = (Texture2D) Resources.Load("imagens/legenda/azul", typeof(Texture2D));
-                texture10 = (Texture2D) Resources.Load("imagens/legenda/vermelho", typeof(Texture2D));
-                texture11 = (Texture2D) Resources.Load("imagens/legenda/verde", typeof(Texture2D));
-                texture12 = (Texture2D) Resources.Load("imagens/legenda/laranja", typeof(Texture2D));
+                Texture2D azul = (Texture2D) Resources.Load("imagens/legenda/azul", typeof(Texture2D));
+                Texture2D vermelho = (Texture2D) Resources.Load("imagens/legenda/vermelho", typeof(Texture2D));
+                Texture2D verde = (Texture2D) Resources.Load("imagens/legenda/verde", typeof(Texture2D));
+                Texture2D laranja = (Texture2D) Resources.Load("imagens/legenda/laranja", typeof(Texture2D));
                 // Each row is a colour swatch plus a label 35 px apart, with rows at -100, -65,
                 // -30 and +5 from the screen centre.
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 100), (float) 0x20, (float) 0x20), texture12);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 100), (float) 0x20, (float) 0x20), laranja);
                 GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 100), (float) 300f, (float) 0x20), "\n ELEVADORES \n");
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 0x41), (float) 0x20, (float) 0x20), texture11);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 0x41), (float) 0x20, (float) 0x20), verde);
                 GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 0x41), (float) 300f, (float) 0x20), "\n ESTACIONAMENTO PARA DEFICIENTES \n");
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 30), (float) 0x20, (float) 0x20), texture8);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 30), (float) 0x20, (float) 0x20), azul);
                 GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 30), (float) 300f, (float) 0x20), "\n RAMPAS \n");
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) + 5), (float) 0x20, (float) 0x20), texture10);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) + 5), (float) 0x20, (float) 0x20), vermelho);
                 GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) + 5), (float) 300f, (float) 0x20), "\n TELEFONES P\x00daBLICOS \n");
             }
         }
         else if (exibe_detalhes == 1)
         {
             GUI.Box(new Rect((float) ((Screen.width / 2) - 150), (float) ((Screen.height / 2) - 150), (float) 300f, (float) 180f), new GUIContent(" \n TOUR-VIRTUAL SELDATEC \n", string.Empty));
-            Texture2D tex = null;
-            tex = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
+            Texture2D fechar = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
 
-            if (GUI.Button(new Rect((float) ((Screen.width / 2) + 110), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), tex))
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) + 110), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), fechar))
             {
                 exibe_detalhes = 0;
             }

@@ -36,13 +36,10 @@ public class Util : MonoBehaviour
 
     /// <summary>
     /// Places a 32x32 close button 35 px inside the right edge of a box of width lar_box, 3 px
-    /// below the box top. The loaded texture is not used.
+    /// below the box top.
     /// </summary>
     public static Rect pos_button_close(int lar_box, int registros)
     {
-        Texture2D texture = null;
-        texture = (Texture2D) Resources.Load("imagens/fechar", typeof(Texture2D));
-
         return new Rect((float) (((Screen.width / 2) + (lar_box / 2)) - 0x23), (float) ((((Screen.height / 2) - (registros * (altura_botao / 2))) - (altura_titulo / 3)) + 3), (float) 0x20, (float) 0x20);
     }
 

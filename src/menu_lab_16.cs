@@ -24,10 +24,9 @@ public class menu_lab_16 : MonoBehaviour
         {
             int cont = 5;
             aux = Util.gui_center_box("Laboratórios do Prédio 16", 320, cont);
-            Texture2D texture = null;
-            texture = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
+            Texture2D fechar = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
 
-            if (GUI.Button(Util.pos_button_close(300, cont), texture))
+            if (GUI.Button(Util.pos_button_close(300, cont), fechar))
             {
                 fechou = 1;
                 menu = 0;
