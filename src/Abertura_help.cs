@@ -19,7 +19,7 @@ public class Abertura_help : MonoBehaviour
 
         // State 0 shows only the help icon in the bottom-right corner; a click switches to state
         // 1.
-        if ((exibe_detalhes == 0) && GUI.Button(new Rect((float) (Screen.width - 0x34), (float) (Screen.height - 0x34), (float) 0x32, (float) 50f), ajuda))
+        if ((exibe_detalhes == 0) && GUI.Button(new Rect((float) (Screen.width - 52), (float) (Screen.height - 52), 50f, 50f), ajuda))
         {
             exibe_detalhes = 1;
         }
@@ -27,10 +27,10 @@ public class Abertura_help : MonoBehaviour
         // State 1 shows the hint box with its own close button; any other value draws nothing.
         if (exibe_detalhes == 1)
         {
-            GUI.Box(new Rect((float) (Screen.width - 0xcd), (float) (Screen.height - 0x69), (float) 200f, (float) 100f), new GUIContent(" \n CLIQUE SOBRE\n O PR\x00c9DIO QUE \nDESEJA VISITAR", string.Empty));
+            GUI.Box(new Rect((float) (Screen.width - 205), (float) (Screen.height - 105), 200f, 100f), new GUIContent(" \n CLIQUE SOBRE\n O PR\x00c9DIO QUE \nDESEJA VISITAR", string.Empty));
             Texture2D fechar = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
 
-            if (GUI.Button(new Rect((float) (Screen.width - 0x28), (float) (Screen.height - 0x66), (float) 0x20, (float) 0x20), fechar))
+            if (GUI.Button(new Rect((float) (Screen.width - 40), (float) (Screen.height - 102), 32f, 32f), fechar))
             {
                 exibe_detalhes = 0;
             }

@@ -24,7 +24,7 @@ public class Loading : MonoBehaviour
     /// </summary>
     public static int logo()
     {
-        GUI.DrawTexture(ScaledRect.scaledRect(0, 0, 0x400, 0x300), carregando[rand]);
+        GUI.DrawTexture(ScaledRect.scaledRect(0, 0, 1024, 768), carregando[rand]);
         return 1;
     }
 

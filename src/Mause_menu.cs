@@ -39,7 +39,7 @@ public class Mause_menu : MonoBehaviour
             {
                 Texture2D mao = (Texture2D) Resources.Load("imagens/icons/hand-pointer-icon", typeof(Texture2D));
                 GUI.depth = 0;
-                GUI.Label(new Rect(Input.mousePosition.x - 12f, (float) ((Screen.height - Input.mousePosition.y) - 10f), (float) 0x20, (float) 0x23), mao);
+                GUI.Label(new Rect(Input.mousePosition.x - 12f, (Screen.height - Input.mousePosition.y) - 10f, 32f, 35f), mao);
                 Screen.showCursor = false;
             }
 

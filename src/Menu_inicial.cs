@@ -42,10 +42,10 @@ public class Menu_inicial : MonoBehaviour
             GUI.Box(new Rect((float) ((Screen.width / 2) - 150), 100f, 300f, 260f), new GUIContent(" \n COMANDOS: \n", string.Empty));
             GUI.Button(new Rect((float) ((Screen.width / 2) - 140), 165f, 140f, 30f), "\n CÂMERA: \n");
             Texture2D comandos_mouse = (Texture2D) Resources.Load("imagens/comandos_mouse", typeof(Texture2D));
-            GUI.Label(new Rect((float) ((Screen.width / 2) + 0x1e), 150f, 58f, 93f), comandos_mouse);
+            GUI.Label(new Rect((float) ((Screen.width / 2) + 30), 150f, 58f, 93f), comandos_mouse);
             GUI.Button(new Rect((float) ((Screen.width / 2) - 140), 235f, 140f, 30f), "\n MOVIMENTAÇÃO: \n");
             Texture2D comandos_teclado = (Texture2D) Resources.Load("imagens/comandos_teclado", typeof(Texture2D));
-            GUI.Label(new Rect((float) ((Screen.width / 2) + 0x19), 220f, 98f, 77f), comandos_teclado);
+            GUI.Label(new Rect((float) ((Screen.width / 2) + 25), 220f, 98f, 77f), comandos_teclado);
             if (GUI.Button(new Rect((float) ((Screen.width / 2) - 50), 300f, 100f, 30f), "\n OK \n"))
             {
                 exibe_comandos = false;
@@ -96,7 +96,7 @@ public class Menu_inicial : MonoBehaviour
         if (exibe_comandos)
         {
             Texture2D close = (Texture2D) Resources.Load("imagens/close", typeof(Texture2D));
-            GUI.Button(new Rect((float) (Screen.width - 0x28), (float) (Screen.height - 0x66), (float) 0x20, (float) 0x20), close);
+            GUI.Button(new Rect((float) (Screen.width - 40), (float) (Screen.height - 102), 32f, 32f), close);
         }
     }
 }

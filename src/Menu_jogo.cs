@@ -55,7 +55,7 @@ public class Menu_jogo : MonoBehaviour
             {
                 if (Config.plataforma == "pc")
                 {
-                    if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), acessibilidade_desligada))
+                    if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 72), 70f, 60f), acessibilidade_desligada))
                     {
                         Config.acessibilidade = 1;
                         // mostrar_pontos is called after the flag changes, so it sees the new
@@ -63,7 +63,7 @@ public class Menu_jogo : MonoBehaviour
                         aux_ace = acessibilidade.mostrar_pontos();
                     }
                 }
-                else if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), acessibilidade_desligada))
+                else if (GUI.Button(new Rect((float) (Screen.width - 125), (float) (Screen.height - 52), 60f, 40f), acessibilidade_desligada))
                 {
                     Config.acessibilidade = 1;
                     aux_ace = acessibilidade.mostrar_pontos();
@@ -71,7 +71,7 @@ public class Menu_jogo : MonoBehaviour
             }
             else if (Config.plataforma == "pc")
             {
-                if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), acessibilidade_ligada))
+                if (GUI.Button(new Rect((float) (Screen.width - 150), (float) (Screen.height - 72), 70f, 60f), acessibilidade_ligada))
                 {
                     Config.acessibilidade = 0;
                     aux_ace = acessibilidade.mostrar_pontos();
@@ -81,7 +81,7 @@ public class Menu_jogo : MonoBehaviour
                 // closed.
                 if ((menu_legenda == 0) && (Config.acessibilidade == 1))
                 {
-                    if (GUI.Button(new Rect((float) (Screen.width - 0xe4), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), bt_legenda))
+                    if (GUI.Button(new Rect((float) (Screen.width - 228), (float) (Screen.height - 72), 70f, 60f), bt_legenda))
                     {
                         menu_legenda = 1;
                     }
@@ -89,13 +89,13 @@ public class Menu_jogo : MonoBehaviour
             }
             else
             {
-                if (GUI.Button(new Rect((float) (Screen.width - 0x7d), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), acessibilidade_ligada))
+                if (GUI.Button(new Rect((float) (Screen.width - 125), (float) (Screen.height - 52), 60f, 40f), acessibilidade_ligada))
                 {
                     Config.acessibilidade = 0;
                     aux_ace = acessibilidade.mostrar_pontos();
                 }
 
-                if ((menu_legenda == 0) && (Config.acessibilidade == 1) && GUI.Button(new Rect((float) (Screen.width - 0xbc), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), bt_legenda))
+                if ((menu_legenda == 0) && (Config.acessibilidade == 1) && GUI.Button(new Rect((float) (Screen.width - 188), (float) (Screen.height - 52), 60f, 40f), bt_legenda))
                 {
                     menu_legenda = 1;
                 }
@@ -105,13 +105,13 @@ public class Menu_jogo : MonoBehaviour
             // under it.
             if (Config.plataforma == "pc")
             {
-                if (GUI.Button(new Rect((float) (Screen.width - 0x48), (float) (Screen.height - 0x48), (float) 70f, (float) 60f), tour_virtual_logo))
+                if (GUI.Button(new Rect((float) (Screen.width - 72), (float) (Screen.height - 72), 70f, 60f), tour_virtual_logo))
                 {
                     exibe_detalhes = 1;
                     menu_legenda = 0;
                 }
             }
-            else if (GUI.Button(new Rect((float) (Screen.width - 0x3e), (float) (Screen.height - 0x34), (float) 60f, (float) 40f), tour_virtual_logo))
+            else if (GUI.Button(new Rect((float) (Screen.width - 62), (float) (Screen.height - 52), 60f, 40f), tour_virtual_logo))
             {
                 exibe_detalhes = 1;
                 menu_legenda = 0;
@@ -121,10 +121,10 @@ public class Menu_jogo : MonoBehaviour
             // without resetting menu_legenda.
             if ((menu_legenda == 1) && (Config.acessibilidade == 1))
             {
-                GUI.Box(new Rect((float) ((Screen.width / 2) - 0xaf), (float) ((Screen.height / 2) - 150), (float) 350f, (float) 205f), new GUIContent(" \n ACESSIBILIDADE - LEGENDA \n", string.Empty));
+                GUI.Box(new Rect((float) ((Screen.width / 2) - 175), (float) ((Screen.height / 2) - 150), 350f, 205f), new GUIContent(" \n ACESSIBILIDADE - LEGENDA \n", string.Empty));
                 Texture2D fechar = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
 
-                if (GUI.Button(new Rect((float) ((Screen.width / 2) + 130), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), fechar))
+                if (GUI.Button(new Rect((float) ((Screen.width / 2) + 130), (float) ((Screen.height / 2) - 140), 32f, 32f), fechar))
                 {
                     menu_legenda = 0;
                 }
@@ -135,37 +135,37 @@ public class Menu_jogo : MonoBehaviour
                 Texture2D laranja = (Texture2D) Resources.Load("imagens/legenda/laranja", typeof(Texture2D));
                 // Each row is a colour swatch plus a label 35 px apart, with rows at -100, -65,
                 // -30 and +5 from the screen centre.
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 100), (float) 0x20, (float) 0x20), laranja);
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 100), (float) 300f, (float) 0x20), "\n ELEVADORES \n");
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 0x41), (float) 0x20, (float) 0x20), verde);
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 0x41), (float) 300f, (float) 0x20), "\n ESTACIONAMENTO PARA DEFICIENTES \n");
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 30), (float) 0x20, (float) 0x20), azul);
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) - 30), (float) 300f, (float) 0x20), "\n RAMPAS \n");
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) + 5), (float) 0x20, (float) 0x20), vermelho);
-                GUI.Button(new Rect((float) ((Screen.width / 2) - 0x87), (float) ((Screen.height / 2) + 5), (float) 300f, (float) 0x20), "\n TELEFONES P\x00daBLICOS \n");
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 100), 32f, 32f), laranja);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 135), (float) ((Screen.height / 2) - 100), 300f, 32f), "\n ELEVADORES \n");
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 65), 32f, 32f), verde);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 135), (float) ((Screen.height / 2) - 65), 300f, 32f), "\n ESTACIONAMENTO PARA DEFICIENTES \n");
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) - 30), 32f, 32f), azul);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 135), (float) ((Screen.height / 2) - 30), 300f, 32f), "\n RAMPAS \n");
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 170), (float) ((Screen.height / 2) + 5), 32f, 32f), vermelho);
+                GUI.Button(new Rect((float) ((Screen.width / 2) - 135), (float) ((Screen.height / 2) + 5), 300f, 32f), "\n TELEFONES P\x00daBLICOS \n");
             }
         }
         else if (exibe_detalhes == 1)
         {
-            GUI.Box(new Rect((float) ((Screen.width / 2) - 150), (float) ((Screen.height / 2) - 150), (float) 300f, (float) 180f), new GUIContent(" \n TOUR-VIRTUAL SELDATEC \n", string.Empty));
+            GUI.Box(new Rect((float) ((Screen.width / 2) - 150), (float) ((Screen.height / 2) - 150), 300f, 180f), new GUIContent(" \n TOUR-VIRTUAL SELDATEC \n", string.Empty));
             Texture2D fechar = (Texture2D) Resources.Load("imagens/icons/fechar", typeof(Texture2D));
 
-            if (GUI.Button(new Rect((float) ((Screen.width / 2) + 110), (float) ((Screen.height / 2) - 140), (float) 0x20, (float) 0x20), fechar))
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) + 110), (float) ((Screen.height / 2) - 140), 32f, 32f), fechar))
             {
                 exibe_detalhes = 0;
             }
 
-            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 100), (float) 280f, (float) 30f), "\n MENU/MAPA \n"))
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 100), 280f, 30f), "\n MENU/MAPA \n"))
             {
                 StartCoroutine_Auto(carregar("Menu"));
             }
 
-            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 60), (float) 280f, (float) 30f), "\n CANCELAR \n"))
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 60), 280f, 30f), "\n CANCELAR \n"))
             {
                 exibe_detalhes = 0;
             }
 
-            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 20), (float) 280f, (float) 30f), "\n SAIR \n"))
+            if (GUI.Button(new Rect((float) ((Screen.width / 2) - 140), (float) ((Screen.height / 2) - 20), 280f, 30f), "\n SAIR \n"))
             {
                 // "SAIR" loads the opening scene instead of quitting.
                 StartCoroutine_Auto(carregar("Abertura"));

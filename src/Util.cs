@@ -40,7 +40,7 @@ public class Util : MonoBehaviour
     /// </summary>
     public static Rect pos_button_close(int lar_box, int registros)
     {
-        return new Rect((float) (((Screen.width / 2) + (lar_box / 2)) - 0x23), (float) ((((Screen.height / 2) - (registros * (altura_botao / 2))) - (altura_titulo / 3)) + 3), (float) 0x20, (float) 0x20);
+        return new Rect((float) (((Screen.width / 2) + (lar_box / 2)) - 35), (float) ((((Screen.height / 2) - (registros * (altura_botao / 2))) - (altura_titulo / 3)) + 3), 32f, 32f);
     }
 
     public static void definir_local(string local)
